@@ -63,7 +63,7 @@ public class MissionTutorialPopup : IngamePopup
     
 	public static bool PopupExists()
 	{
-        return PopupManager.PopupExists (typeof(MissionPopup));
+        return PopupManager.PopupExists (typeof(MissionTutorialPopup));
 	}
 
 	public static bool WinLosePopupsShown()

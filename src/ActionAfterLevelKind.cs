@@ -1,0 +1,5 @@
+public enum ActionAfterLevelKind
+{
+    None,
+    WorldMap
+}

@@ -1,0 +1,6 @@
+public enum BuildTargetGroupDaldeRio
+{
+    Unknown,
+    Android,
+    iOS
+}

@@ -1,0 +1,5 @@
+public enum Campaign
+{
+    Normal,
+    Bonus
+}

@@ -1,0 +1,5 @@
+public enum Flag
+{
+    None,
+    VIP_ENABLED
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of the statistics records.
+/// </summary>
+public class GameStat
+{
+}

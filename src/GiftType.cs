@@ -1,0 +1,9 @@
+public enum GiftType
+{
+    LIFE,
+    GIFT,
+    MESSAGE,
+    UNLOCK,
+    ITEM_REQUEST,
+    ITEM_RESPONSE
+}

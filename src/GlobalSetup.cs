@@ -1,0 +1,7 @@
+public static class GlobalSetup
+{
+    /// <summary>
+    /// True when a bot plays the game.
+    /// </summary>
+    public static bool bot;
+}

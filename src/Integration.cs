@@ -1,0 +1,22 @@
+using Services;
+
+public static class Integration
+{
+    public static void SendPromoCode(string code)
+    {
+        GameServer.SendPromoCode(Auth.GetClientUid(), code);
+    }
+
+    public static bool EnabledLeaderboards()
+    {
+        return The.config.leaderboardsGooglePlayDict.Count > 0;
+    }
+
+    /// <summary>
+    /// Opens the campaign's leaderboard.
+    /// </summary>
+    public static void ShowLeaderboard(Campaign campaign, int index)
+    {
+        Leaderboards.Show(The.config.leaderboardsGooglePlayDict[campaign.ToString()]);
+    }
+}

@@ -1,0 +1,6 @@
+public enum Language
+{
+    None,
+    English,
+    Korean
+}

@@ -1,0 +1,30 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// A level: its identity, its parameters and what each kind of level says of its targets.
+/// </summary>
+public abstract class LevelConfigAbstract
+{
+    public string id;
+    public int version;
+    public int patchVersion;
+    public LevelParameters levelParameters;
+    /// <summary>
+    /// True while the level has never been completed.
+    /// </summary>
+    public bool firstCompletion;
+
+    public Race GetRace()
+    {
+        return levelParameters.race;
+    }
+
+    public abstract int GetNeededScoreFor(int stars);
+    public abstract string GetLostTargetText(LostCondition lostCondition);
+    public abstract string GetShortTargetText();
+    public abstract string GetFullTargetText();
+    public abstract string Serialize();
+    public abstract string GetStructureHash();
+    public abstract string GetFullHash();
+    public abstract IEnumerable<MechanicKind> ListMechanics();
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Shown when the player loses a life.
+/// </summary>
+public class LiveLostPopup : IngamePopup
+{
+}

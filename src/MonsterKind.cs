@@ -1,0 +1,6 @@
+public enum MonsterKind
+{
+    None,
+    Knight,
+    Goblin
+}

@@ -1,0 +1,1 @@
+public delegate void OnAdFinished(bool success);

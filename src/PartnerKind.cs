@@ -1,0 +1,7 @@
+public enum PartnerKind
+{
+    None,
+    Facebook,
+    GooglePlus,
+    Kakao
+}

@@ -1,0 +1,4 @@
+public class Progress
+{
+    public Mailbox mailbox = new Mailbox();
+}

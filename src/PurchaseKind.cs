@@ -1,0 +1,7 @@
+public enum PurchaseKind
+{
+    None,
+    premium_account,
+    rubies_pack,
+    rubies_pack_sale
+}

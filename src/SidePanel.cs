@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class SidePanel : MonoBehaviour
+{
+    public void SetVisible(bool visible)
+    {
+        NGUITools.SetActive(gameObject, visible);
+    }
+}

@@ -1,0 +1,6 @@
+public enum VideoAdsPlace
+{
+    Banner,
+    WinLevelAuto,
+    Fullscreen
+}
