@@ -44,6 +44,11 @@ public abstract class SceneTest
         library.popups.RemoveAll(p => p is T && p.GetType() == typeof(T));
     }
 
+    protected T PrefabOf<T>() where T : IngamePopup
+    {
+        return (T)library.popups.Find(p => p.GetType() == typeof(T));
+    }
+
     protected static T Shown<T>() where T : IngamePopup
     {
         return IngamePopupGeneral.popups.OfType<T>().FirstOrDefault(p => p.GetType() == typeof(T));
