@@ -31,6 +31,7 @@ public abstract class SceneTest
         Analytics.events.Clear();
         Leaderboards.shown.Clear();
         Sharing.shared.Clear();
+        CrossPromotion.offerChecks = 0;
         new GameObject("Common").AddComponent<CommonScript>();
         library = new GameObject("Library").AddComponent<PrefabLibrary>();
         foreach (Type type in typeof(IngamePopup).Assembly.GetTypes().Where(t => typeof(IngamePopup).IsAssignableFrom(t)))
