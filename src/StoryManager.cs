@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The story: entering a zone spawns its objects at their positions after their delays.
+/// The story: entering a zone spawns its objects in it, at their positions, after their delays.
 /// </summary>
 public class StoryManager : StoryManagerAbstract
 {
@@ -18,7 +18,7 @@ public class StoryManager : StoryManagerAbstract
     IEnumerator Spawn(StoryZone zone, StoryGameObjectsToSpawn toSpawn)
     {
         yield return new WaitForSeconds(toSpawn.delayMS / 1000f);
-        GameObject go = Instantiate(toSpawn.prefab);
+        GameObject go = Instantiate(toSpawn.prefab, zone.transform);
         go.transform.localPosition = toSpawn.position;
         spawned[zone].Add(go);
     }

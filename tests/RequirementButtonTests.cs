@@ -11,8 +11,7 @@ public class RequirementButtonTests : SceneTest
     /// </summary>
     static T Synced<T>(int index) where T : LevelRequirementsButton
     {
-        T button = Prefab.Blank<T>();
-        button.gameObject.SetActive(true);
+        T button = Object.Instantiate(Prefab.Blank<T>());
         button.unlockButton.gameObject.SetActive(false);
         The.scenesLogic.LoadLevel(Campaign.Normal, index);
         button.Sync(The.levelAbstract);

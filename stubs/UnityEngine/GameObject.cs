@@ -9,6 +9,8 @@ namespace UnityEngine
     {
         internal readonly List<Component> components = new List<Component>();
         internal bool active = true;
+        /// <summary>A prefab asset: never in the scene itself, only its copies are.</summary>
+        internal bool asset;
 
         public GameObject(string name = "GameObject")
         {
@@ -20,7 +22,7 @@ namespace UnityEngine
         public Transform transform { get; }
         public GameObject gameObject => this;
         public bool activeSelf => active;
-        public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+        public bool activeInHierarchy => !asset && active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
         public void SetActive(bool value)
         {

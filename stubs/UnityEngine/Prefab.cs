@@ -8,7 +8,7 @@ namespace UnityEngine
     public static class Prefab
     {
         /// <summary>
-        /// An inactive GameObject with the component; each public GameObject or component field points at a new
+        /// A prefab asset: a GameObject with the component; each public GameObject or component field points at a new
         /// blank child built the same way, but for a type already being built further up, which stays null.
         /// </summary>
         public static T Blank<T>() where T : Component => (T)Blank(typeof(T));
@@ -17,7 +17,7 @@ namespace UnityEngine
         static Component Blank(Type type, string name, Transform parent, HashSet<Type> building)
         {
             var go = new GameObject(name);
-            if (parent == null) go.SetActive(false);
+            if (parent == null) go.asset = true;
             else go.transform.Link(parent);
             Component c = go.AddComponent(type);
             building.Add(type);
