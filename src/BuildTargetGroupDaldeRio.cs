@@ -1,6 +1,5 @@
 public enum BuildTargetGroupDaldeRio
 {
     Unknown,
-    Android,
-    iOS
+    Android
 }

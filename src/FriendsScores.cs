@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -8,9 +9,11 @@ public class FriendsScores : MonoBehaviour
     public FriendButton friendTemplate;
     public UIGrid grid;
 
+    private List<FriendButton> friendButtons = new List<FriendButton>();
+
     public void SetLevelConfig(LevelConfigAbstract level)
     {
-        for (int i = grid.transform.childCount - 1; i >= 0; i--) Destroy(grid.transform.GetChild(i).gameObject);
-        FriendButton.AddFriends(friendTemplate, grid, Friends.GetFriends());
+        foreach (FriendButton button in friendButtons) Destroy(button.gameObject);
+        friendButtons = FriendButton.AddFriends(friendTemplate, grid, Friends.GetFriends());
     }
 }

@@ -78,7 +78,7 @@ public class MissionTutorialPopup : IngamePopup
 	}
 
     /// <summary>
-    /// Does nothing while a win, lose or life-lost popup is open; when no MissionPopup exists,
+    /// Does nothing while a win, lose or life-lost popup is open; when the library has no mission popup,
     /// onClose is still called at once so the caller's flow carries on.
     /// </summary>
     public static void ShowPopup(LevelConfigAbstract level, System.Action onClose = null, bool secondPanel = false)

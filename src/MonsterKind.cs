@@ -1,6 +1,4 @@
 public enum MonsterKind
 {
-    None,
-    Knight,
-    Goblin
+    None
 }

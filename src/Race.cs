@@ -1,6 +1,4 @@
 public enum Race
 {
-    None,
-    Human,
-    Goblin
+    None
 }

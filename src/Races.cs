@@ -1,18 +1,11 @@
 public static class Races
 {
     /// <summary>
-    /// The monster that stands for the race.
+    /// The monster named as the race; None when there is no such monster.
     /// </summary>
     public static MonsterKind RaceMonster(Race race)
     {
-        switch (race)
-        {
-            case Race.Human:
-                return MonsterKind.Knight;
-            case Race.Goblin:
-                return MonsterKind.Goblin;
-            default:
-                return MonsterKind.None;
-        }
+        MonsterKind monsterKind;
+        return System.Enum.TryParse(race.ToString(), out monsterKind) ? monsterKind : MonsterKind.None;
     }
 }

@@ -82,6 +82,10 @@ public class RequirementButtonTests : SceneTest
         Tap(button.unlockButton);
         Assert.True(ProgressLogic.IsUnlocked(Campaign.Normal, 4));
         Assert.Equal(100, Wealth.Get(WealthType.RUBIES));
+
+        Wealth.Consume(WealthType.RUBIES, 100, TransactionType.ConvertRubiesToKeys);
+        button.Sync(The.levelAbstract);
+        Assert.False(button.RubyButton.isEnabled);
     }
 
     [Fact]

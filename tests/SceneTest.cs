@@ -42,7 +42,7 @@ public abstract class SceneTest
 
     protected void Remove<T>()
     {
-        library.popups.RemoveAll(p => p is T && p.GetType() == typeof(T));
+        library.popups.RemoveAll(p => p.GetType() == typeof(T));
     }
 
     protected T PrefabOf<T>() where T : IngamePopup
