@@ -24,7 +24,7 @@ public static class Program
         Engine.Run(3.1f);
 
         The.gameLogicAbstract.score = 250;
-        WinLevelPopup.ShowPopup();
+        The.gameLogicAbstract.Win();
         Engine.Run(5f);
         PrintShownPopups();
 

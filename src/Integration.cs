@@ -13,10 +13,11 @@ public static class Integration
     }
 
     /// <summary>
-    /// Opens the campaign's leaderboard.
+    /// Opens the campaign's leaderboard, when the settings have one.
     /// </summary>
     public static void ShowLeaderboard(Campaign campaign, int index)
     {
-        Leaderboards.Show(The.config.leaderboardsGooglePlayDict[campaign.ToString()]);
+        string leaderboard;
+        if (The.config.leaderboardsGooglePlayDict.TryGetValue(campaign.ToString(), out leaderboard)) Leaderboards.Show(leaderboard);
     }
 }

@@ -19,6 +19,16 @@ public abstract class LevelConfigAbstract
         return levelParameters.race;
     }
 
+    /// <summary>
+    /// The stars a score earns: one for each star count whose needed score it reaches.
+    /// </summary>
+    public int GetStarsFor(int score)
+    {
+        int stars = 0;
+        while (stars < 3 && score >= GetNeededScoreFor(stars + 1)) stars++;
+        return stars;
+    }
+
     public abstract int GetNeededScoreFor(int stars);
     public abstract string GetLostTargetText(LostCondition lostCondition);
     public abstract string GetShortTargetText();

@@ -38,6 +38,7 @@ public abstract class LevelRequirementsButton : MonoBehaviour
     protected void UnlockLevel()
     {
         ProgressLogic.UnlockLevel(currentLevelConfig.levelParameters.campaign, currentLevelConfig.levelParameters.index);
+        ReSync();
     }
 
     protected void ReSync()

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 /// <summary>
 /// The player's progress per level: stars, keys and unlocks.
@@ -38,14 +39,17 @@ public static class ProgressLogic
         return total;
     }
 
+    /// <summary>
+    /// The keys bought for the level and one from each friend who sent a key.
+    /// </summary>
     public static int GetKeys(Campaign campaign, int index)
     {
-        return Prefs.GetInt(PrefsKind.Keys, LevelKey(campaign, index));
+        return Prefs.GetInt(PrefsKind.Keys, LevelKey(campaign, index)) + Friends.ListFriendsKeys().Count();
     }
 
     public static void AddKeys(int keys, Campaign campaign, int index)
     {
-        Prefs.SetInt(PrefsKind.Keys, GetKeys(campaign, index) + keys, LevelKey(campaign, index));
+        Prefs.SetInt(PrefsKind.Keys, Prefs.GetInt(PrefsKind.Keys, LevelKey(campaign, index)) + keys, LevelKey(campaign, index));
     }
 
     /// <summary>

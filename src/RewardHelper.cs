@@ -6,10 +6,11 @@ public static class RewardHelper
     }
 
     /// <summary>
-    /// The reward's name with its amount, or with description its longer text.
+    /// The reward's name, by its item when it has one, with its amount, or with description its longer text.
     /// </summary>
     public static string GetRewardName(BonusResponse bonus, bool description)
     {
-        return string.Format(Localization.Get(description ? "RewardDescription" : "RewardName"), bonus.amount, Localization.Get(bonus.type.ToString()));
+        string name = string.IsNullOrEmpty(bonus.item) ? bonus.type.ToString() : bonus.item;
+        return string.Format(Localization.Get(description ? "RewardDescription" : "RewardName"), bonus.amount, Localization.Get(name));
     }
 }

@@ -2,7 +2,7 @@ using System.Collections;
 using UnityEngine;
 
 /// <summary>
-/// The stars a score earns on a level: one for each star count whose needed score it reaches.
+/// The stars a score earns on a level.
 /// </summary>
 public class StarsWidget : MonoBehaviour
 {
@@ -14,8 +14,7 @@ public class StarsWidget : MonoBehaviour
 
     public void SetLevelConfig(LevelConfigAbstract level, int score)
     {
-        stars = 0;
-        while (stars < 3 && score >= level.GetNeededScoreFor(stars + 1)) stars++;
+        stars = level.GetStarsFor(score);
         Show(stars);
     }
 

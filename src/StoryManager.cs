@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The story: entering a zone spawns its objects in it, at their positions, after their delays.
+/// The story: entering a zone the first time spawns its objects in it, at their positions, after their delays.
 /// </summary>
 public class StoryManager : StoryManagerAbstract
 {
@@ -11,7 +11,8 @@ public class StoryManager : StoryManagerAbstract
 
     protected override void CheckTriggers(StoryZone zone)
     {
-        if (!spawned.ContainsKey(zone)) spawned[zone] = new List<GameObject>();
+        if (spawned.ContainsKey(zone)) return;
+        spawned[zone] = new List<GameObject>();
         foreach (StoryGameObjectsToSpawn toSpawn in zone.objectsToSpawn) StartCoroutine(Spawn(zone, toSpawn));
     }
 

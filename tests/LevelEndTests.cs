@@ -16,10 +16,7 @@ public class LevelEndTests : SceneTest
 
     static WinLevelPopup Win(Campaign campaign, int index)
     {
-        The.scenesLogic.LoadLevel(campaign, index);
-        The.gameLogicAbstract.score = 250;
-        ProgressLogic.SetStars(The.levelAbstract, 3);
-        WinLevelPopup.ShowPopup();
+        WinLevel(campaign, index);
         Engine.Run(3.1f);
         return IngamePopupGeneral.popups.OfType<WinLevelPopup>().Single();
     }
@@ -30,9 +27,7 @@ public class LevelEndTests : SceneTest
         Remove<PreWinLevelPopup>();
         Remove<SpecialOfferPopup>();
         Remove<DifficultySelectorPopup>();
-        The.scenesLogic.LoadLevel(Campaign.Normal, 0);
-        The.gameLogicAbstract.score = 250;
-        WinLevelPopup.ShowPopup();
+        WinLevel(Campaign.Normal, 0);
         Engine.Run(2.9f);
         Assert.Null(Shown<WinLevelPopup>());
         Engine.Run(0.2f);
@@ -47,6 +42,8 @@ public class LevelEndTests : SceneTest
 
         Tap(popup.LeaderBoardsButton);
         Assert.Equal(new[] { "leaderboard-normal" }, Leaderboards.shown);
+        Tap(popup.shareButtons.facebookButton);
+        Assert.Equal(new[] { "I finished level 1 with 3 stars!" }, Sharing.shared);
         Tap(popup.loginButton.loginButton);
         Assert.True(popup.friendScores.gameObject.activeSelf);
         Assert.False(popup.loginButton.gameObject.activeSelf);
@@ -58,6 +55,11 @@ public class LevelEndTests : SceneTest
         Assert.Equal(new[] { 0 }, next);
         Assert.Equal(1, The.levelAbstract.levelParameters.index);
         Assert.Null(Shown<WinLevelPopup>());
+
+        WinLevel(Campaign.Normal, 0, 50);
+        Assert.Equal(3, ProgressLogic.GetStars(Campaign.Normal, 0));
+        The.scenesLogic.LoadIncompletedLevel();
+        Assert.Equal(1, The.levelAbstract.levelParameters.index);
     }
 
     [Fact]
@@ -70,6 +72,8 @@ public class LevelEndTests : SceneTest
         WinLevelPopup bonus = Win(Campaign.Bonus, 1);
         Assert.IsType<PopupBonusPassed>(bonus);
         Assert.Equal(sounds.bonusReceived, SoundUtils.lastPlayed);
+        Tap(bonus.LeaderBoardsButton);
+        Assert.Empty(Leaderboards.shown);
         bonus.Cancel();
         WinLevelPopup last = Win(Campaign.Normal, 9);
         Assert.IsType<LastWinLevelPopup>(last);
@@ -93,7 +97,7 @@ public class LevelEndTests : SceneTest
         The.scenesLogic.LoadLevel(Campaign.Normal, 0);
         The.levelAbstract.levelParameters.actionAfterLevelKind = ActionAfterLevelKind.WorldMap;
         PrefabLibrary.GetPreloadedPopup(typeof(LevelPausePopup)).StartAnimation();
-        WinLevelPopup.ShowPopup();
+        The.gameLogicAbstract.Win();
         Tap(Shown<PreWinLevelPopup>().CloseButton);
         WinLevelPopup popup = Shown<WinLevelPopup>();
         Assert.Null(Shown<LevelPausePopup>());

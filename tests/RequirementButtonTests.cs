@@ -27,12 +27,10 @@ public class RequirementButtonTests : SceneTest
     public void KeysAreAskedForOrBoughtWithRubies()
     {
         SignInWithFriends();
-        SignIn.friends["f3"] = "Cid";
-        GameServer.keySenders.AddRange(new[] { "f1", "f2", "f3" });
-        ProgressLogic.AddKeys(1, Campaign.Normal, 2);
+        GameServer.keySenders.AddRange(new[] { "f1", "f2" });
         LevelRequirementsButtonKeys button = Synced<LevelRequirementsButtonKeys>(2);
         Engine.Run(0);
-        Assert.Equal("1 of 3 keys", button.keyAmount.text);
+        Assert.Equal("2 of 3 keys", button.keyAmount.text);
         Assert.Equal("50", button.PriceButton.text);
         Assert.Equal(new[] { "Ann", "Bob" }, button.friendListPanel.GetComponentsInChildren<FriendButton>().Select(f => f.nameLabel.text));
         Assert.False(Unlockable(button));
@@ -50,8 +48,8 @@ public class RequirementButtonTests : SceneTest
         Assert.Equal(0, Wealth.Get(WealthType.RUBIES));
         Assert.Equal(3, ProgressLogic.GetKeys(Campaign.Normal, 2));
         Assert.True(ProgressLogic.IsUnlocked(Campaign.Normal, 2));
-        button.Sync(The.levelAbstract);
         Assert.True(Unlockable(button));
+        Assert.False(button.BuyKeysButton.isEnabled);
         Assert.False(button.AskKeysButton.gameObject.activeSelf);
     }
 
@@ -91,11 +89,8 @@ public class RequirementButtonTests : SceneTest
     [Fact]
     public void StarsSendThePlayerToTheFirstLevelWithoutStars()
     {
-        for (int i = 0; i < 2; i++)
-        {
-            The.scenesLogic.LoadLevel(Campaign.Normal, i);
-            ProgressLogic.SetStars(The.levelAbstract, 3);
-        }
+        WinLevel(Campaign.Normal, 0);
+        WinLevel(Campaign.Normal, 1);
         LevelRequirementsButtonStars button = Synced<LevelRequirementsButtonStars>(6);
         LevelConfigAbstract level = The.levelAbstract;
         Assert.Equal("6 of 10 stars", button.starPanelName.text);
@@ -103,9 +98,8 @@ public class RequirementButtonTests : SceneTest
         Tap(button.StarsButton);
         Assert.Equal(2, The.levelAbstract.levelParameters.index);
 
-        ProgressLogic.SetStars(The.levelAbstract, 3);
-        The.scenesLogic.LoadLevel(Campaign.Bonus, 0);
-        ProgressLogic.SetStars(The.levelAbstract, 3);
+        WinLevel(Campaign.Normal, 2);
+        WinLevel(Campaign.Bonus, 0);
         button.Sync(level);
         Assert.Equal("12 of 10 stars: done!", button.starPanelName.text);
         Assert.True(Unlockable(button));

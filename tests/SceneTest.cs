@@ -61,6 +61,16 @@ public abstract class SceneTest
     }
 
     /// <summary>
+    /// Plays the level and wins it with the score.
+    /// </summary>
+    protected static void WinLevel(Campaign campaign, int index, float score = 250)
+    {
+        The.scenesLogic.LoadLevel(campaign, index);
+        The.gameLogicAbstract.score = score;
+        The.gameLogicAbstract.Win();
+    }
+
+    /// <summary>
     /// Signs in with two friends on the partner network.
     /// </summary>
     protected static void SignInWithFriends()

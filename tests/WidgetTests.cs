@@ -31,6 +31,9 @@ public class WidgetTests : SceneTest
         Assert.Equal("You get 20 rubies", one.description.text);
         Assert.Equal("icon_rubies", one.singleIcon.spriteName);
         Assert.Equal("20", one.singleCount.text);
+        RewardPanel item = Panel(new Reward { rewardType = RewardType.None, amount = 2, item = "Lightning" });
+        Assert.Equal("icon_lightning", item.singleIcon.spriteName);
+        Assert.Equal("You get 2 Lightning", item.description.text);
 
         Assert.False(Panel().gameObject.activeSelf);
     }
@@ -84,7 +87,7 @@ public class WidgetTests : SceneTest
     }
 
     [Fact]
-    public void StoryManagerSpawnsTheZonesObjectsAfterTheirDelay()
+    public void StoryManagerSpawnsAZonesObjectsOnceAfterTheirDelay()
     {
         StoryZone zone = new GameObject("Meadow").AddComponent<StoryZone>();
         zone.objectsToSpawn.Add(new StoryGameObjectsToSpawn { prefab = new GameObject("Nectar"), position = new Vector3(1, 2), delayMS = 500 });
@@ -95,17 +98,18 @@ public class WidgetTests : SceneTest
         StoryManager story = new GameObject("Story").AddComponent<StoryManager>();
         Assert.Same(story, StoryManagerAbstract.instance);
         StoryManagerAbstract.Trigger(zone);
+        StoryManagerAbstract.Trigger(zone);
         Engine.Run(0.4f);
         Assert.False(StoryManagerAbstract.IsStoryEventPresent(zone));
         Engine.Run(0.2f);
         Assert.True(StoryManagerAbstract.IsStoryEventPresent(zone));
         Transform spawned = zone.transform.GetChild(0);
+        Assert.Equal(1, zone.transform.childCount);
         Assert.Equal(2f, spawned.localPosition.y);
         Object.Destroy(spawned.gameObject);
         Assert.False(StoryManagerAbstract.IsStoryEventPresent(zone));
 
         StoryManagerAbstract.Trigger(zone);
-        Object.Destroy(story.gameObject);
         Engine.Run(1);
         Assert.Equal(0, zone.transform.childCount);
         Assert.False(StoryManagerAbstract.IsStoryEventPresent(zone));
