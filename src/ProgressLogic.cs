@@ -44,12 +44,17 @@ public static class ProgressLogic
     /// </summary>
     public static int GetKeys(Campaign campaign, int index)
     {
-        return Prefs.GetInt(PrefsKind.Keys, LevelKey(campaign, index)) + Friends.ListFriendsKeys().Count();
+        return GetBoughtKeys(campaign, index) + Friends.ListFriendsKeys().Count();
+    }
+
+    static int GetBoughtKeys(Campaign campaign, int index)
+    {
+        return Prefs.GetInt(PrefsKind.Keys, LevelKey(campaign, index));
     }
 
     public static void AddKeys(int keys, Campaign campaign, int index)
     {
-        Prefs.SetInt(PrefsKind.Keys, Prefs.GetInt(PrefsKind.Keys, LevelKey(campaign, index)) + keys, LevelKey(campaign, index));
+        Prefs.SetInt(PrefsKind.Keys, GetBoughtKeys(campaign, index) + keys, LevelKey(campaign, index));
     }
 
     /// <summary>
