@@ -56,6 +56,8 @@ public class LevelRequirementsButtonKeys : LevelRequirementsButton
         // The template sits inside the panel, so it is hidden before cloning; each clone is
         // activated on its own.
         NGUITools.SetActive(friendScorePrefab.gameObject,false);
+        foreach (FriendButton friendScore in friendScores) Destroy(friendScore.gameObject);
+        friendScores.Clear();
         foreach (FriendInfo friend in Friends.ListFriendsKeys())
         {
             FriendButton friendScore = NGUITools.AddChild(friendListPanel, friendScorePrefab.gameObject).GetComponent<FriendButton>();
@@ -119,8 +121,6 @@ public class LevelRequirementsButtonKeys : LevelRequirementsButton
             int currentKeys = ProgressLogic.GetKeys(currentLevelConfig.levelParameters.campaign, currentLevelConfig.levelParameters.index);
             int neededKeys = levelRequirements.GetKeys();
             keyAmount.text = string.Format(Localization.Get("keyAmount"), currentKeys, neededKeys);
-            // Each Sync appends new friend clones; earlier ones in friendScores are not removed
-            // here.
             AddFriends(currentKeys,neededKeys);
         }
         else

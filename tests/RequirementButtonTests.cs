@@ -51,6 +51,8 @@ public class RequirementButtonTests : SceneTest
         Assert.True(Unlockable(button));
         Assert.False(button.BuyKeysButton.isEnabled);
         Assert.False(button.AskKeysButton.gameObject.activeSelf);
+        Engine.Run(0);
+        Assert.Equal(new[] { "Ann", "Bob" }, button.friendListPanel.GetComponentsInChildren<FriendButton>().Select(f => f.nameLabel.text));
     }
 
     [Fact]
