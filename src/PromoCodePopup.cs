@@ -14,6 +14,7 @@ public class PromoCodePopup : IngamePopup {
     public UIInput PromoCodeInput;
 
     internal System.Action secondButtonAction;
+    private float closeButtonX;
 
     /// <summary>
     /// Falls back to a plain confirm popup with the same header and button when no preloaded promo
@@ -35,12 +36,14 @@ public class PromoCodePopup : IngamePopup {
     {
         if (Header != null) Header.text = headerText;
         // With no text or no action the second button is hidden and the close button is centred
-        // horizontally.
+        // horizontally; otherwise both are put back as the prefab had them.
         if (string.IsNullOrEmpty(secondButtonText) || secondBtnAction == null) {
             NGUITools.SetActiveSelf(ConfirmButton.gameObject, false);
             CloseButton.transform.localPosition = new Vector2(0, this.CloseButton.transform.localPosition.y);
         }
         else {
+            NGUITools.SetActiveSelf(ConfirmButton.gameObject, true);
+            CloseButton.transform.localPosition = new Vector2(closeButtonX, this.CloseButton.transform.localPosition.y);
             ConfirmLabel.text = secondButtonText;
             secondButtonAction = secondBtnAction;
         }
@@ -48,6 +51,7 @@ public class PromoCodePopup : IngamePopup {
 
     protected override void ManualAwake()
     {
+        closeButtonX = CloseButton.transform.localPosition.x;
         PromoCodeInput.value = string.Empty;
         // Gives the empty input focus so the player can type straight away.
         UICamera.selectedObject = PromoCodeInput.gameObject;

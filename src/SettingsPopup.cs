@@ -83,7 +83,7 @@ public class SettingsPopup : IngamePopup
 
 	private void SyncBlockedMessagesFunction()
 	{
-		recieveMessagesToggle.value = KakaoPaymentServiceUnity.MessagesEnabledByKakao();
+		if (recieveMessagesToggle != null) recieveMessagesToggle.value = KakaoPaymentServiceUnity.MessagesEnabledByKakao();
 	}
 
 	private void ToggleNotifications()
