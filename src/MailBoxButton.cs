@@ -126,7 +126,7 @@ public class MailBoxButton : MonoBehaviour
     /// Clones the small bonus template into smallPanel; the first label in the clone, inactive ones
     /// included, holds the amount.
     /// </summary>
-    void AddSmallBonus(RewardType rewardType, int amount, string item1)
+    void AddSmallBonus(RewardType rewardType, int amount, string itemName)
     {
 
         GameObject newBonusGo = NGUITools.AddChild(smallPanel.gameObject, smallButton.gameObject);
@@ -138,7 +138,7 @@ public class MailBoxButton : MonoBehaviour
 
 
 
-        smallIcon.spriteName = IconsHelper.Convert(rewardType, item1);
+        smallIcon.spriteName = IconsHelper.Convert(rewardType, itemName);
         smallIcon.MakePixelPerfect(MaxSpriteDimension);
 
         if (smallCount != null)

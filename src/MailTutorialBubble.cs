@@ -17,7 +17,7 @@ public class MailTutorialBubble : MonoBehaviour
         NGUITools.SetActive (gameObject, false);
     }
 
-    void s_Start(){
+    void ScheduleShow(){
         // Shows only while MailTutorialSeen is still 0 and RubyTutorialSeen is nonzero, so the
         // bubble appears once and only after the earlier tutorial.
         int mailTuto = Prefs.GetInt (PrefsKind.MailTutorialSeen);
@@ -33,7 +33,7 @@ public class MailTutorialBubble : MonoBehaviour
 
     public void Show(){
         if (displayed == false) {
-            s_Start ();
+            ScheduleShow ();
         }
     }
 

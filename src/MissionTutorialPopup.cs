@@ -100,7 +100,7 @@ public class MissionTutorialPopup : IngamePopup
         }
     }
 
-    public void SetText(string getShortTargetText)
+    public void SetText(string shortTargetText)
     {
         if (levelName != null)
         {
@@ -125,7 +125,7 @@ public class MissionTutorialPopup : IngamePopup
         }
         if (text != null)
         {
-            text.text = getShortTargetText;
+            text.text = shortTargetText;
         }
 
         // Bots close the popup after 800 instead of the configured timeout.

@@ -94,7 +94,7 @@ public class WinLevelPopup : IngamePopup
 	{
 		if (ZenmerexHelper.ShowAdsNow()) {
 			// The popup continues whether or not the video succeeded.
-			UnityAdManager.ShowAdWhenReady(VideoAdsPlace.WinLevelAuto, delegate(bool sucess) {
+			UnityAdManager.ShowAdWhenReady(VideoAdsPlace.WinLevelAuto, delegate(bool success) {
 				onComplete();
 			});
 		} else {
