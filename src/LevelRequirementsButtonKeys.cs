@@ -137,11 +137,7 @@ public class LevelRequirementsButtonKeys : LevelRequirementsButton
 
     private int GetKeysPrice()
     {
-        int offeredKeysPrice = 0;
-
-        offeredKeysPrice = The.rubySetup.LevelUnlockPrice;
-        
-        return offeredKeysPrice;
+        return The.rubySetup.LevelUnlockPrice;
     }
 
     private int NeededKeys()

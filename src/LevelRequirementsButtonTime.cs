@@ -31,7 +31,7 @@ public class LevelRequirementsButtonTime : LevelRequirementsButton
                 DisableUnlockButton();
                 // Remaining seconds are clamped at 0, so an unlock time already in the past never
                 // gives a negative timer.
-                timeCountdown.SetTimer(Mathf.Max(0, (float)(levelRequirements.GetTime(currentLevelConfig.levelParameters.campaign, currentLevelConfig.levelParameters.index) - Utils.GetUnixTime())), 0, false);
+                timeCountdown.SetTimer(Mathf.Max(0, levelRequirements.GetTime(currentLevelConfig.levelParameters.campaign, currentLevelConfig.levelParameters.index) - Utils.GetUnixTime()), 0, false);
                 // ReSync runs when the countdown ends, so the level opens without reopening the
                 // screen.
                 timeCountdown.SetSyncAction(ReSync);

@@ -133,8 +133,7 @@ public class MailBoxButton : MonoBehaviour
 
         UISprite smallIcon = newBonusGo.GetComponent<UISprite>();
         NGUITools.SetActive(smallIcon.gameObject, true);
-        var bonusCountList = newBonusGo.gameObject.GetComponentsInChildren<UILabel>(true);
-        UILabel smallCount = bonusCountList[0];
+        UILabel smallCount = newBonusGo.GetComponentsInChildren<UILabel>(true)[0];
 
 
 

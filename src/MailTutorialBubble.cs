@@ -9,7 +9,7 @@ public class MailTutorialBubble : MonoBehaviour
     void Awake(){
         if(closeClickAnywhere){
             // Tapping anywhere closes the bubble and marks it seen.
-            EventDelegate.Set (closeClickAnywhere.onClick, (EventDelegate.Callback)Close);
+            EventDelegate.Set (closeClickAnywhere.onClick, Close);
         }
     }
 

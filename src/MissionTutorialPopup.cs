@@ -41,7 +41,7 @@ public class MissionTutorialPopup : IngamePopup
         grid = winConditionPanelCoins.GetComponent<UIGridScaler>();
         foreach (GameObject obj in grid.objects)
         {
-            if (obj.gameObject.activeInHierarchy)
+            if (obj.activeInHierarchy)
             {
                 rows++;
             }

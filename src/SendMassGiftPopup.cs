@@ -3,17 +3,16 @@ using UnityEngine;
 
 public class SendMassGiftPopup: MassPopupGeneral
 {
-	public static new bool PopupExists()
+	public static bool PopupExists()
 	{
 		return PopupManager.PopupExists(typeof(SendMassGiftPopup));
 	}
 
-	public static new void ShowPopup(GiftType giftType = GiftType.LIFE, System.Action onClose = null)
+	public static void ShowPopup(GiftType giftType = GiftType.LIFE, System.Action onClose = null)
 	{
 		// When requests are blocked, the same timer-or-invite fallback as the single gift popup is
 		// used.
-		bool canRequest = Friends.CanRequest(giftType);
-		if (canRequest) {
+		if (Friends.CanRequest(giftType)) {
 			// If the prefab is missing while requests are allowed, only an error is logged and
 			// onClose is never called.
 			if (PopupExists()) {

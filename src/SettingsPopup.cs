@@ -62,7 +62,7 @@ public class SettingsPopup : IngamePopup
 			// The value is set before the handler is attached so loading the stored state does not
 			// write it back as a user change.
 			pushNotificationToggle.value = GlobalLogic.NotificationsEnabled();
-			EventDelegate.Set(pushNotificationToggle.onChange, new EventDelegate.Callback(ToggleNotifications));
+			EventDelegate.Set(pushNotificationToggle.onChange, ToggleNotifications);
 		}
 
 		if (recieveMessagesToggle != null) {

@@ -65,7 +65,7 @@ public class WinLevelPopup : IngamePopup
 		}
 		// An optional pre-win popup runs first and shows the real win popup once it finishes.
 		if (PreWinLevelPopup.PopupExists()) {
-			PreWinLevelPopup.ShowPopup(new System.Action(() => RealShowPopup(onClose)));
+			PreWinLevelPopup.ShowPopup(() => RealShowPopup(onClose));
 		} else {
 			RealShowPopup(onClose);
 		}
@@ -73,7 +73,7 @@ public class WinLevelPopup : IngamePopup
 
 	private static void RealShowPopup(System.Action onClose = null)
 	{
-		// With ads on, a 1 second timeout runs first; unauthorized players may then get a
+		// With ads on, a 1 ms timeout runs first; unauthorized players may then get a
 		// fullscreen ad before the video ad and the popup.
 		if (ZenmerexHelper.ShowAdsNow()) {
 			UIUtils.SetTimeout(delegate {
