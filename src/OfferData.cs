@@ -67,8 +67,7 @@ public class OfferData
 			offer.rewards = new List<Reward>();
 			foreach (JSONValue item in rewards)
 			{
-				Reward data = Reward.DeserializeJson(item.Obj);
-				offer.rewards.Add(data);
+				offer.rewards.Add(Reward.DeserializeJson(item.Obj));
 			}
 		}
 

@@ -191,8 +191,7 @@ public class ProjectConfig : MonoBehaviour
 	/// </summary>
 	public static void Deserialize(string s, ProjectConfig result)
 	{
-		var json = JsonObject.Parse(s);
-		DeserializeJson(json, result);
+		DeserializeJson(JsonObject.Parse(s), result);
 	}
 
 	/// <summary>
@@ -376,8 +375,7 @@ public class ProjectConfig : MonoBehaviour
 			{
 				// Each element is read through v.Obj and handed to the element type's own
 				// DeserializeJson.
-				SpellAvailability item = SpellAvailability.DeserializeJson(v.Obj);
-				result.avaibleSpells.Add(item);
+				result.avaibleSpells.Add(SpellAvailability.DeserializeJson(v.Obj));
 			}
 		}
 		JSONArray arrayleaderboardsGooglePlay = source.GetArray("leaderboardsGooglePlay");
@@ -386,8 +384,7 @@ public class ProjectConfig : MonoBehaviour
 			result.leaderboardsGooglePlay = new List<StringToStringPair>();
 			foreach (JSONValue v in arrayleaderboardsGooglePlay)
 			{
-				StringToStringPair item = StringToStringPair.DeserializeJson(v.Obj);
-				result.leaderboardsGooglePlay.Add(item);
+				result.leaderboardsGooglePlay.Add(StringToStringPair.DeserializeJson(v.Obj));
 			}
 		}
 		JSONArray arraylevelCount = source.GetArray("levelCount");
@@ -396,8 +393,7 @@ public class ProjectConfig : MonoBehaviour
 			result.levelCount = new List<CampaignToIntPair>();
 			foreach (JSONValue v in arraylevelCount)
 			{
-				CampaignToIntPair item = CampaignToIntPair.DeserializeJson(v.Obj);
-				result.levelCount.Add(item);
+				result.levelCount.Add(CampaignToIntPair.DeserializeJson(v.Obj));
 			}
 		}
 		JSONArray arraycampaignConfigs = source.GetArray("campaignConfigs");
@@ -406,8 +402,7 @@ public class ProjectConfig : MonoBehaviour
 			result.campaignConfigs = new List<CampaignConfig>();
 			foreach (JSONValue v in arraycampaignConfigs)
 			{
-				CampaignConfig item = CampaignConfig.DeserializeJson(v.Obj);
-				result.campaignConfigs.Add(item);
+				result.campaignConfigs.Add(CampaignConfig.DeserializeJson(v.Obj));
 			}
 		}
 		JSONArray arraysupportedPartners = source.GetArray("supportedPartners");
@@ -439,8 +434,7 @@ public class ProjectConfig : MonoBehaviour
 			result.prices = new List<PurchaseItemPricePair>();
 			foreach (JSONValue v in arrayprices)
 			{
-				PurchaseItemPricePair item = PurchaseItemPricePair.DeserializeJson(v.Obj);
-				result.prices.Add(item);
+				result.prices.Add(PurchaseItemPricePair.DeserializeJson(v.Obj));
 			}
 		}
 		result.FBAppID = source.GetString("FBAppID");
@@ -465,8 +459,7 @@ public class ProjectConfig : MonoBehaviour
 			result.scenes = new List<string>();
 			foreach (JSONValue v in arrayscenes)
 			{
-				var item = v.Str;
-				result.scenes.Add(item);
+				result.scenes.Add(v.Str);
 			}
 		}
 		JSONArray arrayfeatureList = source.GetArray("featureList");
@@ -475,8 +468,7 @@ public class ProjectConfig : MonoBehaviour
 			result.featureList = new List<string>();
 			foreach (JSONValue v in arrayfeatureList)
 			{
-				var item = v.Str;
-				result.featureList.Add(item);
+				result.featureList.Add(v.Str);
 			}
 		}
 	}
